@@ -4,7 +4,7 @@ public class DestroyPrefab : MonoBehaviour {
 
     public float timeLeft;
 
-   void start () {
+   void Start () {
         timeLeft = 15.0f;
 	}
 	

@@ -6,7 +6,7 @@ public class vaca_moo : MonoBehaviour {
 public AudioClip moo;//sonido de la vaca
 	// Use this for initialization
 	void Start () {
-	
+	StartCoroutine(play_moo());
 	}
 
 	/// <summary>
@@ -19,6 +19,5 @@ public AudioClip moo;//sonido de la vaca
 	}
 
 	void Update () {
-	play_moo();
 	}//fin update
 }
