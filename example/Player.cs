@@ -29,50 +29,54 @@ public static class Player
         Host.Load(scene);
         string line;
         while (!Host.quit && (line = input.ReadLine()) != null)
+            Command(line);
+    }
+
+    /// <summary>Runs one command of the player's input on the loaded scene.</summary>
+    public static void Command(string line)
+    {
+        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        switch (w.FirstOrDefault())
         {
-            var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            switch (w.FirstOrDefault())
-            {
-                case "move":
-                    Move(w);
+            case "move":
+                Move(w);
+                Host.Frame();
+                break;
+            case "click":
+                // The pointer gets there before the button goes down, as a hand moves it.
+                if (!Move(w))
                     Host.Frame();
-                    break;
-                case "click":
-                    // The pointer gets there before the button goes down, as a hand moves it.
-                    if (!Move(w))
-                        Host.Frame();
-                    Host.buttonDown = true;
+                Host.buttonDown = true;
+                Host.Frame();
+                Host.buttonDown = false;
+                Host.buttonUp = true;
+                Host.Frame();
+                Host.buttonUp = false;
+                break;
+            case "key":
+                Host.key = w[1];
+                Host.Frame();
+                Host.key = null;
+                break;
+            case "wait":
+                for (int n = (int)Math.Round(double.Parse(w[1]) / Host.Step); n > 0 && !Host.quit; n--)
                     Host.Frame();
-                    Host.buttonDown = false;
-                    Host.buttonUp = true;
-                    Host.Frame();
-                    Host.buttonUp = false;
-                    break;
-                case "key":
-                    Host.key = w[1];
-                    Host.Frame();
-                    Host.key = null;
-                    break;
-                case "wait":
-                    for (int n = (int)Math.Round(double.Parse(w[1]) / Host.Step); n > 0 && !Host.quit; n--)
-                        Host.Frame();
-                    break;
-                case "screen":
-                    Screen.width = int.Parse(w[1]);
-                    Screen.height = int.Parse(w[2]);
-                    break;
-                case "show":
-                    foreach (var d in Host.drawn)
-                        output.WriteLine(d);
-                    foreach (var o in Host.Objects)
-                        output.WriteLine("object " + o.name + " " + o.tag + " " + o.transform.position + " " + o.GetComponent<GUIText>()?.text);
-                    break;
-                case null:
-                    break;
-                default:
-                    output.WriteLine("unknown command: " + line);
-                    break;
-            }
+                break;
+            case "screen":
+                Screen.width = int.Parse(w[1]);
+                Screen.height = int.Parse(w[2]);
+                break;
+            case "show":
+                foreach (var d in Host.drawn)
+                    Host.Out.WriteLine(d);
+                foreach (var o in Host.Objects)
+                    Host.Out.WriteLine("object " + o.name + " " + o.tag + " " + o.transform.position + " " + o.transform.localScale + " " + o.GetComponent<GUIText>()?.text);
+                break;
+            case null:
+                break;
+            default:
+                Host.Out.WriteLine("unknown command: " + line);
+                break;
         }
     }
 
