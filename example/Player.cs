@@ -227,7 +227,9 @@ public static class Player
         pimiento.expolsion = efecto;
         pimiento.OndaExpansiva = onda;
         pimiento.sonido = Clip("explosion");
-        hud.buildings = new[] { Art(Make("valado", "Untagged", 0f, 0f, true), 100, 100), arado, pementa };
+        var valado = Art(Make("valado", "Untagged", 0f, 0f, true), 100, 100);
+        valado.AddComponent<spawnbullets>().projectile = bala;
+        hud.buildings = new[] { valado, arado, pementa };
 
         var reloxo = Make("tiempo", "Untagged", 0f, 4.5f);
         reloxo.AddComponent<GUIText>();

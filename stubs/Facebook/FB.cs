@@ -14,7 +14,6 @@ namespace Facebook
 
 public sealed class FBResult
 {
-    public string Text;
 }
 
 public static class FB
@@ -30,7 +29,7 @@ public static class FB
     {
         IsLoggedIn = true;
         Host.Out.WriteLine("facebook login " + scope);
-        callback?.Invoke(new FBResult { Text = "logged in" });
+        callback?.Invoke(new FBResult());
     }
 
     public static void Logout()
@@ -52,6 +51,6 @@ public static class FB
     static void Send(string request, Action<FBResult> callback)
     {
         Host.Out.WriteLine("facebook " + request);
-        callback?.Invoke(new FBResult { Text = request });
+        callback?.Invoke(new FBResult());
     }
 }
