@@ -132,8 +132,14 @@ namespace UnityEngine
 
         static void Broadcast(string message, params object[] args)
         {
-            foreach (var b in objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => b.started))
+            foreach (var b in Behaviours().Where(b => b.started))
                 Send(b, message, args);
+        }
+
+        /// <summary>The scene's behaviours as they stand now; what a message adds waits for the next pass.</summary>
+        static List<MonoBehaviour> Behaviours()
+        {
+            return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
         static void SendAll(GameObject o, string message, params object[] args)
@@ -226,7 +232,7 @@ namespace UnityEngine
             Time.deltaTime = Step * Time.timeScale;
             time += Time.deltaTime;
             realTime += Step;
-            foreach (var b in objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => !b.started))
+            foreach (var b in Behaviours().Where(b => !b.started))
             {
                 b.started = true;
                 Send(b, "Start");
