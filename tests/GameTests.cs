@@ -193,16 +193,17 @@ public class GameTests
     }
 
     [Fact]
-    public void ClickingACharacterSelectsItAndReleaseFiresFromIt()
+    public void ClickingACharacterSelectsItAndTheNextReleaseFiresFromIt()
     {
         Play(6, "wait 0.1");
         Assert.True(spawnbulletsTwon.nucha);
-        var printed = Then("click 450 300");
+        Assert.DoesNotContain("bala", Then("click 450 300"));
         Assert.True(spawnbulletsTwo.mucha);
         Assert.False(spawnbulletsTwon.nucha);
         Assert.True(Find<personajeseleccionmucha>().renderer.enabled);
         Assert.False(Find<personajeseleccion>().renderer.enabled);
-        Assert.Contains("instantiate bala(Clone)", printed);
+        Assert.Equal(20f, cargador.energia);
+        Assert.Contains("instantiate bala(Clone)", Then("click 1400 300"));
         Assert.InRange(cargador.energia, 19f, 19.1f);
         Assert.Equal(20f, cargadortwo.energia);
     }
@@ -273,6 +274,10 @@ public class GameTests
         Assert.Contains("button (0, 300, 1575, 457.5) SUPERACHES O | NIVEL 3", Host.drawn);
         Assert.Empty(Tagged("enemy"));
         Assert.Empty(Tagged("muerte"));
+        VidaBarrera.salud = 0;
+        Then("wait 0.1");
+        Assert.Equal("Gañaches", Find<GUIText>().text);
+        Assert.False(Find<menu>().perdiches2);
     }
 
     [Fact]

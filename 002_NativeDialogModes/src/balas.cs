@@ -47,7 +47,7 @@ public class balas : MonoBehaviour
 		void OnTriggerEnter (Collider col)
 		{
 				if (col.tag == "enemy") {
-						audioplay (4);
+						AudioSource.PlayClipAtPoint (audioplay (4), transform.position, 1f);
 						// Expects every object tagged enemy to carry a Health component.
 						col.GetComponent<Health> ().health -= Danho;
 						if (Random.Range (1, 2000) < 200) {

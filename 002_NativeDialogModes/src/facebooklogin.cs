@@ -93,6 +93,7 @@ public sealed class facebooklogin : MonoBehaviour
 				tex.Apply ();
 		
 				byte[] screenshot = tex.EncodeToPNG ();
+				Destroy (tex);
 		
 				var wwwForm = new WWWForm ();
           	            

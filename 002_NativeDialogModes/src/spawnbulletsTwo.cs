@@ -6,6 +6,10 @@ public class spawnbulletsTwo : MonoBehaviour
 		private float cd;
 		public GameObject projectile;
 		public static bool mucha = false;
+		/// <summary>
+		/// Set by the press that selects a character, so that its release does not fire.
+		/// </summary>
+		public static bool seleccion;
 		public bool isPaused = false;
 	
 		void Start ()
@@ -19,6 +23,8 @@ public class spawnbulletsTwo : MonoBehaviour
 		void OnMouseOver ()
 		{
 				if (Input.GetButtonDown ("Disparo")) {
+						seleccion = true;
+						spawnbulletsTwon.seleccion = true;
 						if (mucha == false) {
 								mucha = true;
 								spawnbulletsTwon.nucha = false;
@@ -35,13 +41,15 @@ public class spawnbulletsTwo : MonoBehaviour
 		{
 	
 				// Fires on button release, and only when unpaused, this character is selected,
-				// energy remains and BuildingManager allows shooting.
+				// energy remains, BuildingManager allows shooting and the click selected no character.
 				if (!GameObject.Find ("Main Camera").GetComponent<BuildingManager> ().isPaused && Input.GetButtonUp ("Disparo")
-						&& cargador.energia > 0 && mucha == true && BuildingManager.canShoot) {
+						&& cargador.energia > 0 && mucha == true && BuildingManager.canShoot && !seleccion) {
 						Instantiate (projectile, transform.position, Quaternion.identity);
 						// Spends from cargador energy, the pool whose bar follows Nucha's
 						// position.
 						cargador.energia -= 1;
 				} 
+				if (Input.GetButtonUp ("Disparo"))
+						seleccion = false;
 		}
 }

@@ -9,6 +9,10 @@ public class spawnbulletsTwon : MonoBehaviour
 		/// Starts true, so this character is selected by default.
 		/// </summary>
 		public static bool nucha = true;
+		/// <summary>
+		/// Set by the press that selects a character, so that its release does not fire.
+		/// </summary>
+		public static bool seleccion;
 	
 		void Start ()
 		{
@@ -26,6 +30,8 @@ public class spawnbulletsTwon : MonoBehaviour
 		void OnMouseOver ()
 		{
 				if (Input.GetButtonDown ("Disparo")) {
+						seleccion = true;
+						spawnbulletsTwo.seleccion = true;
 						if (nucha == false) {
 								nucha = true;
 								spawnbulletsTwo.mucha = false;
@@ -42,10 +48,12 @@ public class spawnbulletsTwon : MonoBehaviour
 				// Release fires so that the press used for selecting does not shoot; energy comes
 				// from the cargadortwo pool.
 				if (!GameObject.Find ("Main Camera").GetComponent<BuildingManager> ().isPaused && Input.GetButtonUp ("Disparo")
-					&& cargadortwo.energia > 0 && nucha == true && BuildingManager.canShoot) {
+					&& cargadortwo.energia > 0 && nucha == true && BuildingManager.canShoot && !seleccion) {
 						Instantiate (projectile, transform.position, Quaternion.identity);
 						cargadortwo.energia -= 1;
 				} 
+				if (Input.GetButtonUp ("Disparo"))
+						seleccion = false;
 		}
 		void FixedUpdate ()
 		{

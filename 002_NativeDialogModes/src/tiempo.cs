@@ -85,9 +85,8 @@ public class tiempo : MonoBehaviour {
 			hablar();
 			}
 		}//fin if enemigo 
-		// Repeats the loss handling every frame regardless of the branch above, without touching
-		// endgame.
-		if (VidaBarrera.salud<=0 || vidaBarreran.salud<=0)
+		// Repeats the loss handling every frame while time remains, without touching endgame.
+		if (timeLeft > 0 && (VidaBarrera.salud<=0 || vidaBarreran.salud<=0))
 		{
 		guiText.material.color = Color.blue;
 		guiText.text = "Perdiches";

@@ -263,8 +263,7 @@ namespace UnityEngine
                 c.gameObject.components.Remove(c);
                 return;
             }
-            var g = (GameObject)o;
-            if (g.destroyed)
+            if (!(o is GameObject g) || g.destroyed)
                 return;
             g.destroyed = true;
             objects.Remove(g);
