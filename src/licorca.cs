@@ -16,9 +16,9 @@ public class licorca : MonoBehaviour
 		/// <summary>
 		/// Uses the same enemy tag as projectiles to set off the power-up.
 		/// </summary>
-		void OnTriggerEnter (Collider co1)
+		void OnTriggerEnter (Collider col)
 		{
-				if (co1.tag == "enemy") {
+				if (col.tag == "enemy") {
 						StartCoroutine (wait ());
 				}
 		}

@@ -11,7 +11,7 @@ public class pimiento : MonoBehaviour
 		public GameObject OndaExpansiva;
 		public AudioClip sonido;
 
-		void OnTriggerEnter (Collider co1)
+		void OnTriggerEnter (Collider col)
 		{
 
 				// On each trigger there is a 50/50 chance: the object either disappears on enemy
@@ -21,15 +21,15 @@ public class pimiento : MonoBehaviour
 				switch (number) {
 				case 0 :
 						{	
-								if (co1.tag == "enemy") {
+								if (col.tag == "enemy") {
 										Destroy (gameObject);
 								}
 								break;
 						}
 				case 1 :
 						{
-								if (co1.tag == "enemy") {
-										co1.GetComponent<Health> ().health -= Damage;
+								if (col.tag == "enemy") {
+										col.GetComponent<Health> ().health -= Damage;
 								}
 								// Destroy takes effect at the end of the frame, so the sound and
 								// the shock wave below still play.

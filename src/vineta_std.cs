@@ -72,7 +72,7 @@ public class vineta_std : MonoBehaviour
     /// Plays mensaje on the main camera's audio source and shows the first sprite. The return value
     /// is never used here.
     /// </summary>
-    public virtual int loadWeapon()
+    public virtual int showSecondSlide()
     {
         var cameraAudio = (AudioSource)GameObject.FindWithTag("MainCamera").GetComponent(typeof(AudioSource));
         cameraAudio.clip = this.mensaje;
@@ -92,7 +92,7 @@ public class vineta_std : MonoBehaviour
             if (!this.second_slide)
             {
                 this.second_slide = true;
-                this.loadWeapon();
+                this.showSecondSlide();
                 yield return new WaitForSeconds(8f);
             }
         }
