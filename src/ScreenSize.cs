@@ -52,13 +52,11 @@ public class ScreenSize : MonoBehaviour
         float worldScreenHeight = Camera.main.orthographicSize * 2f;
         // Example: orthographicSize 5 on 1920x1080 gives 10 world units high and about 17.78 wide.
         float worldScreenWidth = worldScreenHeight / Screen.height * Screen.width;
-        float scaleX = worldScreenWidth / spriteWidth;
         Vector3 scale = transform.localScale;
-        scale.x = scaleX;
+        scale.x = worldScreenWidth / spriteWidth;
         transform.localScale = scale;
-        float scaleY = worldScreenHeight / spriteHeight;
         scale = transform.localScale;
-        scale.y = scaleY;
+        scale.y = worldScreenHeight / spriteHeight;
         transform.localScale = scale;
     }
 

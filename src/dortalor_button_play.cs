@@ -24,7 +24,7 @@ public class dortalor_button_play : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        if (GUI.Button(new Rect((float)(Screen.width / 2 - 256), (float)(Screen.height / 2), 512f, 1024f), this.button_play, GUIStyle.none))
+        if (GUI.Button(new Rect(Screen.width / 2 - 256, Screen.height / 2, 512f, 1024f), this.button_play, GUIStyle.none))
         {
             // Build index 1 is the first scene after the title.
             Application.LoadLevel(1);

@@ -38,26 +38,25 @@ public class vineta_std : MonoBehaviour
 
     public virtual IEnumerator espera()
     {
-        int currentLevel = level;
         // Each scene index has its own display time in seconds; any scene not listed waits one
         // second.
-        if (currentLevel == 3 || currentLevel == 1 || currentLevel == 9)
+        if (level == 3 || level == 1 || level == 9)
         {
             yield return new WaitForSeconds(6f);
         }
-        else if (currentLevel == 5 || currentLevel == 11 || currentLevel == 13)
+        else if (level == 5 || level == 11 || level == 13)
         {
             yield return new WaitForSeconds(9f);
         }
-        else if (currentLevel == 15 || currentLevel == 19)
+        else if (level == 15 || level == 19)
         {
             yield return new WaitForSeconds(7f);
         }
-        else if (currentLevel == 7 || currentLevel == 17)
+        else if (level == 7 || level == 17)
         {
             yield return new WaitForSeconds(11f);
         }
-        else if (currentLevel == 21)
+        else if (level == 21)
         {
             yield return new WaitForSeconds(25f);
         }
