@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of the game through the player: its scene table, its input and what it prints. At
+/// What the game does, through the player: its scene table, its input and what it prints. At
 /// 1500 x 1000 a world unit is 100 pixels and world (0, 0) is pixel (750, 500).
 /// </summary>
 public class GameTests
